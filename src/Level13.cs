@@ -1,0 +1,22 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Level13 : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		// Overwrites the shared number so the label and the unlock in Mass.LevelGo use 13.
+		Level1.level = 13;
+	}
+
+	public virtual void Update()
+	{
+		guiText.text = RuntimeServices.op_Addition("Level", Level1.level);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Level32 : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		// Overwrites the shared number so the label and the unlock in Mass.LevelGo use 32.
+		Level1.level = 32;
+	}
+
+	public virtual void Update()
+	{
+		guiText.text = RuntimeServices.op_Addition("Level", Level1.level);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

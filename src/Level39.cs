@@ -1,0 +1,22 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Level39 : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		// Overwrites the shared number so the label and the unlock in Mass.LevelGo use 39.
+		Level1.level = 39;
+	}
+
+	public virtual void Update()
+	{
+		guiText.text = RuntimeServices.op_Addition("Level", Level1.level);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
