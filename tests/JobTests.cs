@@ -46,16 +46,15 @@ public class JobTests
 	[Fact]
 	public void LevelLabelShowsTheLevelsNumber()
 	{
-		var level7 = new Level7();
-		level7.Start();
-		level7.Update();
-		Assert.Equal("Level7", level7.guiText.text);
-		var level1 = new Level1();
-		var level2 = new Level2();
-		level1.Start();
-		level2.Start();
-		level2.Update();
-		Assert.Equal("Level2", level2.guiText.text);
+		Scene level7 = Scene.Level(7);
+		level7.Send("Start");
+		level7.Send("Update");
+		Assert.Equal("Level7", level7.Objects[0].guiText.text);
+		Scene.Level(1).Send("Start");
+		Scene level2 = Scene.Level(2);
+		level2.Send("Start");
+		level2.Send("Update");
+		Assert.Equal("Level2", level2.Objects[0].guiText.text);
 	}
 
 	[Fact]
