@@ -335,7 +335,7 @@ public class Mass : MonoBehaviour
 	{
 		yield return new WaitForSeconds(4.5f);
 		LevelC.SetActiveRecursively(true);
-		audio.PlayOneShot(FailSound);
+		audio.PlayOneShot(GoodSound);
 		GameWin = true;
 	}
 

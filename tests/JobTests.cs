@@ -176,6 +176,7 @@ public class JobTests
 		scene.Run(0.06f);
 		Assert.True(scene.Mass.LevelC.active);
 		Assert.True(Mass.GameWin);
+		Assert.Equal(new[] { "Good", "Good" }, scene.Mass.audio.played.Select(clip => clip.name));
 		Level1.level = 45;
 		scene.Mass.LevelGo();
 		Assert.Equal(1, LoadStage.level46go);
