@@ -114,10 +114,9 @@ public class Mass : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		// Random tilt is applied only while walking and neither fallen nor hit from above, so it
 		// stops once the level ends.
-		if (!Ground.Over && GameMenu.GoWalk == flag && !DeadUp.DeadUpS)
+		if (!Ground.Over && GameMenu.GoWalk && !DeadUp.DeadUpS)
 		{
 			transform.Rotate((float)0, (float)0, testtest);
 			Times -= Time.deltaTime;
@@ -128,7 +127,7 @@ public class Mass : MonoBehaviour
 		// angle in degrees.
 		if (!(man.transform.rotation.z <= -10))
 		{
-			if (!(transform.rotation.z >= 10) && GameMenu.GoWalk == flag)
+			if (!(transform.rotation.z >= 10) && GameMenu.GoWalk)
 			{
 				CanWalk = true;
 				CanLeft = false;
@@ -166,7 +165,7 @@ public class Mass : MonoBehaviour
 				Ah();
 			}
 		}
-		if (Ground.Over == flag && !Goal.Win)
+		if (Ground.Over && !Goal.Win)
 		{
 			// Kinematic stops physics from moving the figure while the rotation is zeroed one
 			// component at a time.
@@ -187,7 +186,7 @@ public class Mass : MonoBehaviour
 		}
 		// BowOk makes the fail sequence, sounds and vibration run only on the first step after
 		// landing.
-		if (Ground.Over == flag && !BowOk)
+		if (Ground.Over && !BowOk)
 		{
 			Bow.SetActiveRecursively(true);
 			BowOk = true;
@@ -198,7 +197,7 @@ public class Mass : MonoBehaviour
 		}
 		// DeadUp2 limits this to one run; the figure is snapped upright to the fixed spot also
 		// used on win.
-		if (DeadUp.DeadUpS == flag && !DeadUp2)
+		if (DeadUp.DeadUpS && !DeadUp2)
 		{
 			rigidbody.isKinematic = true;
 			CanLeft = false;
@@ -224,7 +223,7 @@ public class Mass : MonoBehaviour
 			DeadUp2 = true;
 			StartCoroutine_Auto(UpDeadOk());
 		}
-		if (Goal.Win == flag || WinTest == flag)
+		if (Goal.Win || WinTest)
 		{
 			GameMenu.WinGo = true;
 			CanLeft = false;
@@ -251,20 +250,20 @@ public class Mass : MonoBehaviour
 			// once per level attempt.
 			if (!WinOk)
 			{
-				WinOk = flag;
+				WinOk = true;
 				StartCoroutine_Auto(LevelCom());
 				audio.PlayOneShot(GoodSound);
 				LevelGo();
 			}
 		}
-		if (Stoping.StopOk == flag)
+		if (Stoping.StopOk)
 		{
 			WalkDown.WalkDownOk = false;
 			CanLeft = false;
 			CanWalk = false;
 			CanRight = false;
 		}
-		if (WalkDown.WalkDownOk == flag && !JumpDown.JumpOk)
+		if (WalkDown.WalkDownOk && !JumpDown.JumpOk)
 		{
 			JumpDown.JumpOk = false;
 			CanLeft = false;
@@ -274,13 +273,13 @@ public class Mass : MonoBehaviour
 		if (!(transform.position.y <= 10) && !WalkDown.WalkDownOk)
 		{
 			WalkDown.WalkDownOk = false;
-			JumpDown.JumpOk = flag;
+			JumpDown.JumpOk = true;
 			CanLeft = false;
 			CanWalk = false;
 			CanRight = false;
 		}
 		// Cleared after handling so one trigger gives one spin and one sound.
-		if (ManIn.UpIn == flag)
+		if (ManIn.UpIn)
 		{
 			transform.Rotate((float)(-1000), (float)0, (float)(-1000));
 			audio.PlayOneShot(BanSound);
@@ -288,7 +287,7 @@ public class Mass : MonoBehaviour
 		}
 		// One hit gives a single -150 degree z turn; the flag is cleared so it is not repeated
 		// every step.
-		if (BallHit == flag && !Goal.Win && !Ground.Over && !DeadUp.DeadUpS)
+		if (BallHit && !Goal.Win && !Ground.Over && !DeadUp.DeadUpS)
 		{
 			transform.Rotate((float)0, (float)0, (float)(-150));
 			MonoBehaviour.print("HIT");
@@ -317,12 +316,11 @@ public class Mass : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator FailOk()
 	{
-		bool flag = true;
 		yield return new WaitForSeconds(1.5f);
 		Fail.SetActiveRecursively(true);
 		audio.PlayOneShot(FailSound);
 		GameOver = true;
-		if (Coundown.TimeOver == flag)
+		if (Coundown.TimeOver)
 		{
 			TimeUp.SetActiveRecursively(true);
 		}
