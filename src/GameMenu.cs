@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class GameMenu : MonoBehaviour
 {
-	public Vector2 GoPos = new Vector2((float)0.5, (float)0.5);
+	public Vector2 GoPos = new Vector2(0.5f, 0.5f);
 	public Vector2 GoSize = new Vector2(100, 40);
 	/// <summary>
 	/// Set by GO; Mass walks the figure only while it is set.

@@ -10,28 +10,28 @@ public class MainMenu : MonoBehaviour
 	public GUISkin StartSkin2;
 	public GUISkin StartSkin3;
 	public GUISkin StartSkin4;
-	public Vector2 Button1Pos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 Button2Pos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 Button3Pos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 Button4Pos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 Button5Pos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 ButtoncPos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 ButtoncSize = new Vector2((float)0.5, (float)0.5);
+	public Vector2 Button1Pos = new Vector2(0.5f, 0.5f);
+	public Vector2 Button2Pos = new Vector2(0.5f, 0.5f);
+	public Vector2 Button3Pos = new Vector2(0.5f, 0.5f);
+	public Vector2 Button4Pos = new Vector2(0.5f, 0.5f);
+	public Vector2 Button5Pos = new Vector2(0.5f, 0.5f);
+	public Vector2 ButtoncPos = new Vector2(0.5f, 0.5f);
+	public Vector2 ButtoncSize = new Vector2(0.5f, 0.5f);
 	public Vector2 Button1Size = new Vector2(100, 40);
 	public Vector2 Button2Size = new Vector2(100, 40);
 	public Vector2 Button3Size = new Vector2(100, 40);
 	public Vector2 Button4Size = new Vector2(100, 40);
 	public Vector2 ButtonnewSize = new Vector2(100, 40);
-	public Vector2 ButtonnewPos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 ButtonmPos = new Vector2((float)0.5, (float)0.5);
-	public Vector2 ButtonmSize = new Vector2((float)0.5, (float)0.5);
+	public Vector2 ButtonnewPos = new Vector2(0.5f, 0.5f);
+	public Vector2 ButtonmPos = new Vector2(0.5f, 0.5f);
+	public Vector2 ButtonmSize = new Vector2(0.5f, 0.5f);
 	private float baseW = 800;
 	private float baseH = 480;
 	private Vector2 scale;
 	private bool Preload;
 	[System.NonSerialized]
 	public static bool CanStart;
-	public Vector2 ButtonzPos = new Vector2((float)0.5, (float)0.5);
+	public Vector2 ButtonzPos = new Vector2(0.5f, 0.5f);
 	
 	public virtual void Awake()
 	{

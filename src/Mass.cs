@@ -118,7 +118,7 @@ public class Mass : MonoBehaviour
 		// stops once the level ends.
 		if (!Ground.Over && GameMenu.GoWalk && !DeadUp.DeadUpS)
 		{
-			transform.Rotate((float)0, (float)0, testtest);
+			transform.Rotate(0, 0, testtest);
 			Times -= Time.deltaTime;
 			MonoBehaviour.print(testtest);
 			change();
@@ -281,7 +281,7 @@ public class Mass : MonoBehaviour
 		// Cleared after handling so one trigger gives one spin and one sound.
 		if (ManIn.UpIn)
 		{
-			transform.Rotate((float)(-1000), (float)0, (float)(-1000));
+			transform.Rotate(-1000, 0, -1000);
 			audio.PlayOneShot(BanSound);
 			ManIn.UpIn = false;
 		}
@@ -289,7 +289,7 @@ public class Mass : MonoBehaviour
 		// every step.
 		if (BallHit && !Goal.Win && !Ground.Over && !DeadUp.DeadUpS)
 		{
-			transform.Rotate((float)0, (float)0, (float)(-150));
+			transform.Rotate(0, 0, -150);
 			MonoBehaviour.print("HIT");
 			audio.PlayOneShot(PunchSound);
 			BallHit = false;
