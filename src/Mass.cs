@@ -22,10 +22,10 @@ public class Mass : MonoBehaviour
 	/// relied on.
 	/// </summary>
 	[NonSerialized]
-	public static int TestToS = UnityBuiltins.parseInt(testtest);
+	public static int TiltTenths = UnityBuiltins.parseInt(Tilt);
 
 	[NonSerialized]
-	public static float testtest;
+	public static float Tilt;
 
 	/// <summary>
 	/// Seconds left before change picks a new tilt; refilled from CanChangeTime.
@@ -106,8 +106,8 @@ public class Mass : MonoBehaviour
 		AhS = false;
 		GameWin = false;
 		GameOver = false;
-		TestToS = 0;
-		testtest = 0;
+		TiltTenths = 0;
+		Tilt = 0;
 		DeadUp2 = false;
 		BallHit = false;
 	}
@@ -118,9 +118,9 @@ public class Mass : MonoBehaviour
 		// stops once the level ends.
 		if (!Ground.Over && GameMenu.GoWalk && !DeadUp.DeadUpS)
 		{
-			transform.Rotate(0, 0, testtest);
+			transform.Rotate(0, 0, Tilt);
 			Times -= Time.deltaTime;
-			MonoBehaviour.print(testtest);
+			MonoBehaviour.print(Tilt);
 			change();
 		}
 		// These thresholds compare the quaternion z component, which stays within -1 to 1, not an
@@ -298,15 +298,15 @@ public class Mass : MonoBehaviour
 
 	/// <summary>
 	/// When Times drops below zero, picks a new tilt in [range1, range2] and restarts the timer.
-	/// Example: tilt 1.37 gives TestToS 13, since the cast truncates.
+	/// Example: tilt 1.37 gives TiltTenths 13, since the cast truncates.
 	/// </summary>
 	public virtual void change()
 	{
 		if (!(Times >= 0) && !Goal.Win)
 		{
-			testtest = UnityEngine.Random.Range(range1, range2);
-			TestToS = (int)(testtest * 10);
-			MonoBehaviour.print(testtest);
+			Tilt = UnityEngine.Random.Range(range1, range2);
+			TiltTenths = (int)(Tilt * 10);
+			MonoBehaviour.print(Tilt);
 			Times = CanChangeTime;
 		}
 	}

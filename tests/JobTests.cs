@@ -63,24 +63,24 @@ public class JobTests
 		Scene scene = Scene.Play(3, 60);
 		scene.Mass.Times = -1;
 		scene.Step();
-		Assert.InRange(Mass.testtest, scene.Mass.range1, scene.Mass.range2);
-		Assert.Equal((int)(Mass.testtest * 10), Mass.TestToS);
+		Assert.InRange(Mass.Tilt, scene.Mass.range1, scene.Mass.range2);
+		Assert.Equal((int)(Mass.Tilt * 10), Mass.TiltTenths);
 		Assert.Equal(scene.Mass.CanChangeTime, scene.Mass.Times);
 		double before = AngleZ(scene.Mass.transform.rotation);
 		scene.Step();
-		Assert.Equal(before + Mass.testtest, AngleZ(scene.Mass.transform.rotation), 3);
-		float tilt = Mass.testtest;
+		Assert.Equal(before + Mass.Tilt, AngleZ(scene.Mass.transform.rotation), 3);
+		float tilt = Mass.Tilt;
 		scene.Get<Goal>().OnTriggerEnter();
 		scene.Mass.Times = -1;
 		scene.Mass.change();
-		Assert.Equal(tilt, Mass.testtest);
+		Assert.Equal(tilt, Mass.Tilt);
 		Assert.Equal(-1, scene.Mass.Times);
 	}
 
 	// The lean flags set after one step at the given tilt, with no walking tilt of its own.
 	static string Lean(Scene scene, double degrees)
 	{
-		Mass.testtest = 0;
+		Mass.Tilt = 0;
 		scene.Mass.transform.rotation = Z(degrees);
 		scene.Step();
 		return (Mass.CanWalk ? "CanWalk" : "") + (Mass.CanLeft ? "CanLeft" : "") + (Mass.CanRight ? "CanRight" : "");
@@ -190,7 +190,7 @@ public class JobTests
 	public void BallHitTurnsOnceUnlessLanded()
 	{
 		Scene scene = Scene.Play(3, 60);
-		Mass.testtest = 0;
+		Mass.Tilt = 0;
 		scene.Mass.transform.rotation = Z(0);
 		Mass.BallHit = true;
 		scene.Step();
